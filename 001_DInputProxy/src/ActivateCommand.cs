@@ -1,0 +1,6 @@
+/// <summary>
+/// Carries no members of its own beyond Command.
+/// </summary>
+public class ActivateCommand : Command
+{
+}

@@ -1,0 +1,19 @@
+using System;
+
+using UnityEngine;
+
+/// <summary>
+/// Serialized so arrays of it can be edited in the inspector and stored in assets.
+/// </summary>
+[Serializable]
+public class CarData
+{
+public string ID;
+
+}
+public class CarList : MonoBehaviour
+{
+	public CarData[] cars;
+	
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using P31RestKit;
+
+public class DDSocial
+{
+	public static bool authenticated
+	{
+		get { return authenticated;	}
+	}
+}

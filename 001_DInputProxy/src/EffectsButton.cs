@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing beyond ProgressButton.
+/// </summary>
+public class EffectsButton : ProgressButton
+{
+}
