@@ -25,20 +25,20 @@ public class BuyEffectGui : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A/Left and D/Right move the grid selection along the EffectButton neighbour links; nothing
-	/// moves at an end of the row or when the selection has no EffectButton.
+	/// A/Left and D/Right move the grid selection along the EffectsButton neighbour links; nothing
+	/// moves at an end of the row or when the selection has no EffectsButton.
 	/// </summary>
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.A) || Input.GetKeyDown(KeyCode.LeftArrow))
 		{
-			EffectButton item = getSelected<EffectButton>();
+			EffectsButton item = getSelected<EffectsButton>();
 			
 			if(item != null && item.Left != null)
 				grid.Selected = item.Left.gameObject;
 		}
 		else 	if(Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.RightArrow))
 		{
-			EffectButton item = getSelected<EffectButton>();
+			EffectsButton item = getSelected<EffectsButton>();
 			
 			if(item != null && item.Right != null)
 				grid.Selected = item.Right.gameObject;

@@ -9,6 +9,8 @@ using UnityEngine;
 public class CarData
 {
 public string ID;
+	/// <summary>The car's id is its model name.</summary>
+	public string model { get { return ID; } }
 
 }
 public class CarList : MonoBehaviour

@@ -3,8 +3,10 @@ using P31RestKit;
 
 public class DDSocial
 {
+	static bool isAuthenticated;
+
 	public static bool authenticated
 	{
-		get { return authenticated;	}
+		get { return isAuthenticated;	}
 	}
 }

@@ -25,7 +25,7 @@ public class Tiger : MonoBehaviour {
 	}
 	
 	void Start () {
-		Behaviour = new TigerBehaviour();
+		Behaviour = new TigerInGarageBehaviour();
 	}
 
 	void Update () {
