@@ -15,6 +15,15 @@ public class ConfigFile {
     public static string iOSBundleID = "YOUR_IOS_BUNDLE_ID";
     public static string GooglePlayId = "YOUR_GOOGLE_PLAY_ID";
     public static string GooglePlayLookup = string.Empty;
+    /// <summary>Built from GooglePlayId when the class initializes, like AppStoreLookup.</summary>
+    public static string GooglePlayUrl = "https://play.google.com/store/apps/details?id=" + GooglePlayId;
+
+    /// <summary>The signed-in player's id; empty until a sign-in sets it.</summary>
+    public static string UserId = string.Empty;
+
+    /// <summary>Empty ids leave AdColony unconfigured (InitializeAdColony logs it).</summary>
+    public static string AdColonyAppId = string.Empty;
+    public static string AdColonyZoneId = string.Empty;
 
 	public static string FlurryIOSKey = "YOUR_FLURRY_IOS_KEY";
 	public static string FlurryAndroidKey = "YOUR_FLURRY_ANDROID_KEY";
