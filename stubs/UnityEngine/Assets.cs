@@ -13,7 +13,8 @@ namespace UnityEngine
 	/// <summary>
 	/// Loads from the Resources folder beside the program: .txt → TextAsset, .json → the requested
 	/// ScriptableObject type, .prefab → a GameObject (one line per object: its path from the root, "."
-	/// for the root, then its component type names), .wav/.ogg → an AudioClip. Missing → null.
+	/// for the root, then its component type names, split at spaces, or at tabs if the line has one,
+	/// for names with spaces), .wav/.ogg → an AudioClip. Missing → null.
 	/// </summary>
 	public static class Resources
 	{
@@ -49,7 +50,7 @@ namespace UnityEngine
 			var root = new GameObject(name, false, false);
 			foreach (string line in text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0))
 			{
-				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				string[] words = line.Split(line.Contains('\t') ? '\t' : ' ', StringSplitOptions.RemoveEmptyEntries);
 				Transform t = root.transform;
 				if (words[0] != ".")
 					foreach (string part in words[0].Split('/'))

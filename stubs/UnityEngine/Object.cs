@@ -49,12 +49,15 @@ namespace UnityEngine
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-		/// <summary>Objects of the type on active scene objects.</summary>
+		/// <summary>Objects of the type on active scene objects, in an array of that type (the game casts it with `as T[]`).</summary>
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var active = Scene.objects.Where(go => go && go.activeInHierarchy);
 			if (typeof(GameObject).IsAssignableFrom(type)) return active.ToArray();
-			return active.SelectMany(go => go.components).Where(c => c && type.IsInstanceOfType(c)).ToArray();
+			Object[] found = active.SelectMany(go => go.components).Where(c => c && type.IsInstanceOfType(c)).ToArray();
+			Array typed = Array.CreateInstance(type, found.Length);
+			found.CopyTo(typed, 0);
+			return (Object[])typed;
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -93,7 +96,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject(source.name, true, false);
+			var go = new GameObject(source.name);
 			go.activeSelf_ = source.activeSelf_;
 			map[source] = go;
 			map[source.transform] = go.transform;

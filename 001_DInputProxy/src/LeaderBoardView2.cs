@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// A leaderboard screen with tabs: LType is the board shown, grid holds the tabs' selection.
+/// </summary>
+public class LeaderBoardView2 : MonoBehaviour
+{
+	public enum LeaderboardType { Global, Country, Friends }
+
+	public UIGridSelected grid;
+	public LeaderboardType LType;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The lobby control that shows the player limit on its "Label" child.
+/// </summary>
+public class multiplayer_changeMaxPlayers : MonoBehaviour
+{
+}
