@@ -4,4 +4,5 @@ using UnityEngine;
 public class Everyplay : MonoBehaviour
 {
 	public static bool IsRecording() { return false; }
+	public static void StopRecording() { }
 }

@@ -93,7 +93,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject(source.name, true, false);
+			var go = new GameObject(source.name, true, true);
 			go.activeSelf_ = source.activeSelf_;
 			map[source] = go;
 			map[source.transform] = go.transform;

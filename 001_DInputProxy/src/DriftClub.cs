@@ -1,0 +1,7 @@
+/// <summary>
+/// A drift club.
+/// </summary>
+public class DriftClub
+{
+	public DriftClubInfo club_info;
+}
