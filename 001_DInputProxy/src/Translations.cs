@@ -182,17 +182,17 @@ public static class Translations
             if (keyValueList.Count > 1)
             {
                 translation.translations[0] = keyValueList[1];
-                keys[keyValueList[0]] = key;
+                keys[keyValueList[1]] = key;
             }
             if (keyValueList.Count > 2)
             {
                 translation.translations[1] = keyValueList[2];
-		        keys[keyValueList[1]] = key;
+		        keys[keyValueList[2]] = key;
             }
             if (keyValueList.Count > 3)
             {
                 translation.translations[2] = keyValueList[3];
-                keys[keyValueList[2]] = key;
+                keys[keyValueList[3]] = key;
             }
         }
 
@@ -574,7 +574,7 @@ public static class Translations
                     if (code == LanguageCode.AR)
                         result += translate.translations[1];
 
-                    if (code == LanguageCode.ES)
+                    if (code == LanguageCode.RU)
                         result += translate.translations[2];
 
                     if (i < subTranslation.Count - 1)
