@@ -246,8 +246,8 @@ public class WheelCtrl : MonoBehaviour {
 			dinput.GetInput();
 			
 			_input.steering = dinput.GetSteer(1);
-			_input.accelerator = dinput.GetBrake();
-			_input.brake = dinput.GetThrottle();
+			_input.accelerator = dinput.GetThrottle();
+			_input.brake = dinput.GetBrake();
 			
 			_input.paddleLeft = dinput.Button0(dinput.currentDeviceID);
 			_input.paddleRight = dinput.Button1(dinput.currentDeviceID);
