@@ -9,7 +9,7 @@ public class LookAtRealTarget : MonoBehaviour
 {
     public Transform target;
     public float damping = 1.0f;
-    private void OnAwake()
+    private void Awake()
     {
         lastRealtime = Time.realtimeSinceStartup;
     }

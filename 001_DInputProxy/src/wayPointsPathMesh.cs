@@ -118,9 +118,8 @@ public class wayPointsPathMesh : MonoBehaviour {
 				rot = Quaternion.Lerp(prev, Quaternion.LookRotation(prevHeading), 0.5f) * Quaternion.AngleAxis(90, Vector3.up);
 			}
 			
-			// Squared length, so the texture repeats by length squared along the path: a 3 unit
-			// segment gives v from 0 to 9.
-			var pathLen = heading.sqrMagnitude;
+			// The texture repeats once per unit along the path: a 3 unit segment gives v from 0 to 3.
+			var pathLen = heading.magnitude;
 			
 			var p0 = rot * Vector3.forward * width;
 			var p1 = next * Vector3.forward * width;

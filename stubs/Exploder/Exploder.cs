@@ -9,6 +9,6 @@ public class Exploder : MonoBehaviour
 
 	public void Explode()
 	{
-		foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>()) b.SendMessage("onExplosionStarted", this, SendMessageOptions.DontRequireReceiver);
+		foreach (Transform t in GetComponentsInChildren<Transform>()) t.SendMessage("onExplosionStarted", this, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -252,9 +252,10 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material[] materials { get; set; } = new Material[0];
+		/// <summary>As in the engine, a renderer without a material is given a new one when asked for it.</summary>
 		public Material material
 		{
-			get { return materials.Length > 0 ? materials[0] : null; }
+			get { if (materials.Length == 0) materials = new[] { new Material(Shader.Find("Diffuse")) }; return materials[0]; }
 			set { materials = materials.Length > 0 ? materials.Select((m, i) => i == 0 ? value : m).ToArray() : new[] { value }; }
 		}
 	}
