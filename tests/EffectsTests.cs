@@ -136,7 +136,7 @@ public class EffectsTests : SceneTest
 		var own = Make<LightComponent>("own", l => { l.lightning = lightning; l.radius = 3; }, boom.transform);
 		boom.Explode();
 		Host.Frames(25);
-		Light copy = boom.transform.FindChild("flash(Clone)").light;
+		Light copy = boom.transform.FindChild("flash(Clone)").GetComponent<Light>();
 		Assert.Equal(7, copy.range);
 		Assert.Equal(3, own.GetComponentInChildren<Light>().range);
 		Assert.Equal(2, boom.GetComponentsInChildren<Light>().Length);
