@@ -45,8 +45,9 @@ public class BuyEffectGui : MonoBehaviour {
 		}	
 		else if(Input.GetKeyDown(KeyCode.Return))
 		{
-			// Return clears NGUI's selected object.
+			// Return clears NGUI's selected object and clicks the selected button.
 			UICamera.selectedObject = null;
+			grid.Selected.SendMessage("OnClick");
 		}		
 	
 	}
