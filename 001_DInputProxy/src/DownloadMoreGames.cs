@@ -85,7 +85,7 @@ public class DownloadMoreGames : MonoBehaviour {
 				string pathToImage = Application.persistentDataPath + "/" + reader.data[i].eng_title + ".png";
 				// icon is null when the image request failed. A title with separators or ".."
 				// could point outside persistentDataPath, so such files are skipped.
-				if ( icon && IsInsideFolder(Application.persistentDataPath, pathToImage) )
+				if ( icon && System.IO.Path.GetFileName(pathToImage) == reader.data[i].eng_title + ".png" && IsInsideFolder(Application.persistentDataPath, pathToImage) )
 				{
 					byte[] byteArray = icon.EncodeToPNG();
 					
