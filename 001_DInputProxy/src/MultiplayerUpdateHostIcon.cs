@@ -44,7 +44,7 @@ public class MultiplayerUpdateHostIcon : MonoBehaviour
 
     void Start()
     {
-
+        StartCoroutine(UpdatePings());
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and resets clocks, input, PlayerPrefs, logs, loaded resources and stand-in services.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in Scene.objects.ToList()) go.destroyed = true;
+			foreach (GameObject go in Scene.objects.ToList()) { go.destroyed = true; go.components.ForEach(c => c.destroyed = true); }
 			Scene.objects.Clear();
 			Scene.pendingDestroy.Clear();
 			Scene.coroutines.Clear();

@@ -48,16 +48,18 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>An address on this machine answers at once; others never do.</summary>
+	/// <summary>An address on this machine answers by the next frame, as the engine's ping is never done when made; others never do.</summary>
 	public class Ping
 	{
+		readonly int madeInFrame = Scene.frame;
+		readonly bool local;
 		public Ping(string address)
 		{
 			ip = address;
-			isDone = address == "127.0.0.1" || address == "localhost";
+			local = address == "127.0.0.1" || address == "localhost";
 		}
 		public string ip { get; }
-		public bool isDone { get; private set; }
+		public bool isDone { get { return local && Scene.frame > madeInFrame; } }
 		public int time { get { return isDone ? 0 : -1; } }
 		public void DestroyPing() { }
 	}
