@@ -225,13 +225,13 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 q = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return parentT == null ? q : parentT.TransformPoint(q);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 local = (parentT == null ? p : parentT.InverseTransformPoint(p)) - localPosition;
 			local = Quaternion.Inverse(localRotation) * local;
