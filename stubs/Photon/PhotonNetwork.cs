@@ -42,6 +42,11 @@ public static class PhotonNetwork
 	public static void ForceDisconnect()
 	{
 		isConnected = false;
+		EmptyRoom();
+	}
+
+	static void EmptyRoom()
+	{
 		roomName = null;
 		lock (players) players.Clear();
 	}
@@ -62,8 +67,7 @@ public static class PhotonNetwork
 	public static bool LeaveRoom()
 	{
 		if (!inRoom) return false;
-		ForceDisconnect();
-		isConnected = true;
+		EmptyRoom();
 		NetworkingPeer.SendMonoMessage(PhotonNetworkingMessage.OnLeftRoom);
 		return true;
 	}
