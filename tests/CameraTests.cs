@@ -151,5 +151,9 @@ public class CameraTests : SceneTest
 		Near(Vector3.right, look.transform.forward);
 		Host.Step();
 		Near(Vector3.forward, look.transform.forward);
+		look.target = null;
+		Host.Frames(10);
+		Near(Vector3.forward, look.transform.forward);
+		Assert.DoesNotContain(Host.Logs, l => l.StartsWith("Exception"));
 	}
 }

@@ -175,6 +175,11 @@ public class EffectsTests : SceneTest
 		path.transform.GetChild(2).position = new Vector3(0, 0, 9);
 		Host.Step();
 		Near(new Vector3(-2, 0, 9), mesh.vertices[7]);
+		// A scene's path object carries its own, empty, filter.
+		var scenePath = Make<wayPointsPathMesh>("scene path", w => { w.gameObject.AddComponent<MeshFilter>(); Go("wp", w.transform); Go("wp", w.transform).transform.position = new Vector3(0, 0, 5); });
+		Host.Step();
+		Assert.Equal(12, scenePath.GetComponent<MeshFilter>().mesh.vertices.Length);
+		Assert.DoesNotContain(Host.Logs, l => l.StartsWith("Exception"));
 	}
 
 	[Fact]

@@ -44,22 +44,36 @@ public class InventoryTests : SceneTest
 	}
 
 	[Fact]
-	public void AttachmentPointHoldsOneCopyOfThePrefabAtItsPlace()
+	public void EquippingPutsACopyOfTheModelOnTheSlotsPointAndUnequippingTakesItOff()
 	{
-		var hand = Make<InvAttachmentPoint>("hand");
-		hand.transform.position = new Vector3(1, 2, 3);
 		var blade = new GameObject("blade");
 		blade.transform.localScale = new Vector3(2, 2, 2);
-		GameObject held = hand.Attach(blade);
-		Assert.Same(hand.transform, held.transform.parent);
+		var sword = new InvBaseItem { id = 7, slot = InvBaseItem.Slot.Weapon, attachment = blade };
+		var axe = new InvBaseItem { id = 8, slot = InvBaseItem.Slot.Weapon, attachment = new GameObject("axe") };
+		var equipment = Make<InvEquipment>("player");
+		var hand = Make<InvAttachmentPoint>("hand", p => p.slot = InvBaseItem.Slot.Weapon, equipment.transform);
+		var back = Make<InvAttachmentPoint>("back", p => p.slot = InvBaseItem.Slot.Shield, equipment.transform);
+		hand.transform.position = new Vector3(1, 2, 3);
+		var weaponSlot = Make<UIEquipmentSlot>("weapon", s => { s.equipment = equipment; s.slot = InvBaseItem.Slot.Weapon; });
+		UIItemSlot.carried = new InvGameItem(7, sword);
+		weaponSlot.SendMessage("OnClick");
+		GameObject held = hand.transform.GetChild(0).gameObject;
+		Assert.NotSame(blade, held);
 		Assert.Equal(Vector3.zero, held.transform.localPosition);
 		Assert.Equal(Vector3.one, held.transform.localScale);
-		Assert.Same(held, hand.Attach(blade));
-		GameObject other = hand.Attach(new GameObject("axe"));
+		Assert.Empty(back.transform);
+		UIItemSlot.carried = new InvGameItem(7, sword);
+		weaponSlot.SendMessage("OnClick");
+		Assert.Same(held, hand.transform.GetChild(0).gameObject);
+		UIItemSlot.carried = new InvGameItem(8, axe);
+		weaponSlot.SendMessage("OnClick");
 		Host.Step();
 		Assert.False(held);
 		Assert.Single(hand.transform);
-		Assert.Same(other, hand.transform.GetChild(0).gameObject);
+		UIItemSlot.carried = null;
+		weaponSlot.SendMessage("OnClick");
+		Host.Step();
+		Assert.Empty(hand.transform);
 	}
 
 	[Fact]

@@ -115,7 +115,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void DifficultyButtonsFollowTheViewOnlyWhenDoSelectRuns()
+	public void DifficultyButtonsFollowTheViewsDifficulty()
 	{
 		var view = Make<LeaderBoardView>("view", v => v.Difficulty = "easy");
 		var easy = Make<leaderBoardDifficultyButton>("easy", b => b.leaderBoardView = view);
@@ -126,8 +126,6 @@ public class MenuTests : SceneTest
 		Assert.Equal(new[] { !selectedLook, selectedLook }, new[] { hardBg.activeSelf, hardBgD.activeSelf });
 		hard.SendMessage("OnClick");
 		Assert.Equal("hard", view.Difficulty);
-		Assert.Equal(!selectedLook, hardBg.activeSelf);
-		leaderBoardDifficultyButton.DoSelect();
 		Assert.Equal(new[] { selectedLook, !selectedLook, !selectedLook }, new[] { hardBg.activeSelf, hardBgD.activeSelf, easyBg.activeSelf });
 	}
 
@@ -144,7 +142,6 @@ public class MenuTests : SceneTest
 		tab.SendMessage("OnClick");
 		Assert.Equal(LeaderBoardView2.LeaderboardType.Country, view.LType);
 		Assert.Same(offset, view.grid.Selected);
-		leaderBoardDifficultyButton2.DoSelect();
 		Assert.True(label.gameObject.activeSelf);
 	}
 
@@ -188,7 +185,8 @@ public class MenuTests : SceneTest
 	/// <summary>Moves right, bumps the row's end, moves back left, then presses Return.</summary>
 	static void Navigate(UIGridSelected grid, GameObject first, GameObject second)
 	{
-		grid.Selected = first;
+		Host.Step();
+		Assert.Same(first, grid.Selected);
 		Host.PressKeys(KeyCode.D);
 		Host.Step();
 		Assert.Same(second, grid.Selected);
@@ -206,9 +204,9 @@ public class MenuTests : SceneTest
 		Assert.Null(UICamera.selectedObject);
 	}
 
-	static T Button<T>(string track) where T : Component
+	static T Button<T>(string track, UIGridSelected grid) where T : Component
 	{
-		var button = Make<T>(track);
+		var button = Make<T>(track, null, grid.transform);
 		button.gameObject.AddComponent<PhotonTrackButton>().track = track;
 		return button;
 	}
@@ -217,7 +215,7 @@ public class MenuTests : SceneTest
 	public void ModeKeysMoveAlongModeButtonsAndReturnClicks()
 	{
 		var gui = Make<select_mode_gui>("modes", s => s.grid = Make<UIGridSelected>("grid"));
-		ModeButton lap = Button<ModeButton>("lap"), drift = Button<ModeButton>("drift");
+		ModeButton lap = Button<ModeButton>("lap", gui.grid), drift = Button<ModeButton>("drift", gui.grid);
 		lap.right = drift;
 		drift.left = lap;
 		Navigate(gui.grid, lap.gameObject, drift.gameObject);
@@ -228,7 +226,7 @@ public class MenuTests : SceneTest
 	public void TrackKeysMoveAlongTrackButtonsAndReturnClicks()
 	{
 		var gui = Make<select_track_gui>("tracks", s => s.grid = Make<UIGridSelected>("grid"));
-		TrackButton city = Button<TrackButton>("city"), desert = Button<TrackButton>("desert");
+		TrackButton city = Button<TrackButton>("city", gui.grid), desert = Button<TrackButton>("desert", gui.grid);
 		city.right = desert;
 		desert.left = city;
 		Navigate(gui.grid, city.gameObject, desert.gameObject);
@@ -239,7 +237,7 @@ public class MenuTests : SceneTest
 	public void EffectKeysMoveAlongEffectButtonsAndReturnClicks()
 	{
 		var gui = Make<BuyEffectGui>("effects", s => s.grid = Make<UIGridSelected>("grid"));
-		EffectsButton nos = Button<EffectsButton>("nos"), smoke = Button<EffectsButton>("smoke");
+		EffectsButton nos = Button<EffectsButton>("nos", gui.grid), smoke = Button<EffectsButton>("smoke", gui.grid);
 		nos.Right = smoke;
 		smoke.Left = nos;
 		Navigate(gui.grid, nos.gameObject, smoke.gameObject);

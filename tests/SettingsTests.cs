@@ -59,7 +59,9 @@ public class SettingsTests : SceneTest
 		{
 			var pos = new Vector3(4, 0, 0);
 			LocalizeContainer label = Make<LocalizeContainer>("Label", l => l.labels = new[] { new LabelContainer { languageCode = LanguageCode.RU, position = pos, rotation = Quaternion.identity, scale = Vector3.one } });
+			field.SetValue(null, LanguageCode.N); // a first run: no language read or saved yet
 			label.GetComponent<UILabelDynamic>().TextKey = "Ready";
+			Assert.Equal("Ready", label.GetComponent<UILabel>().text);
 			TextureLocalizeContainer tex = Make<TextureLocalizeContainer>("Tex", t => t.textures = new[] { new TextureContainer { languageCode = LanguageCode.RU, file = "logo_ru", scale = Vector3.one } });
 			UITextureDynamic plain = new GameObject("Plain", typeof(UITextureDynamic)).GetComponent<UITextureDynamic>();
 			plain.File = "bg";

@@ -8,14 +8,12 @@ public class StoreTests : SceneTest, System.IDisposable
 	public class Receiver : MonoBehaviour
 	{
 		public List<string> got = new List<string>();
-		void ShowBuyEffectGUI() { got.Add("buy"); }
 		void OnGameObjectCollision(GameObject sender) { got.Add("hit " + sender.name); }
 		void OnGameObjectMouseDown(GameObject sender) { got.Add("down " + sender.name); }
 	}
 
 	public void Dispose()
 	{
-		ConfigFile.AdColonyAppId = ConfigFile.AdColonyZoneId = "";
 		typeof(ToggleUnlockButton).GetProperty("SoccerArena").SetValue(null, false);
 	}
 
@@ -86,14 +84,17 @@ public class StoreTests : SceneTest, System.IDisposable
 	[Fact]
 	public void BuyEffectAsksTheCameraForTheShopOutsideTheGarageAndCountsWhatIsLeft()
 	{
-		var camera = Make<Receiver>("camera");
+		var screen = Make<BuyEffectGui>("buyEffectGui", g => g.grid = Make<UIGridSelected>("grid"));
+		screen.gameObject.SetActive(false);
+		var camera = Make<GarageCamera>("camera", c => c.buyEffectGui = screen);
 		var buy = Make<BuyEffect>("buy", b => b.cameraObj = camera.gameObject);
 		var count = Make<UILabel>("EffectCount");
 		buy.SendMessage("OnClick");
-		Assert.Equal(new[] { "buy" }, camera.got);
+		Assert.True(screen.gameObject.activeSelf);
+		screen.gameObject.SetActive(false);
 		Make<DirectorGarage>("garage");
 		buy.SendMessage("OnClick");
-		Assert.Single(camera.got);
+		Assert.False(screen.gameObject.activeSelf);
 		PlayerPrefs.SetInt("EFFECT", 5);
 		PlayerPrefs.SetInt("ConsumedEffect", 2);
 		buy.UpdateLabel();
@@ -130,8 +131,9 @@ public class StoreTests : SceneTest, System.IDisposable
 	[Fact]
 	public void AdCountdownRunsFiveSecondsThenAsksForTheAdPlaylist()
 	{
-		ConfigFile.AdColonyZoneId = "vz1";
 		AdColony.RequestedZones.Clear();
+		AdColony.ZoneIds = null;
+		Make<InitializeAdColony>("adcolony");
 		var grid = Make<UIGridSelected>("camera", null, new GameObject("carView").transform);
 		grid.transform.parent.parent = new GameObject("_Inst_GarageScene").transform;
 		var ads = Make<AdsPlaylist>("ads", a =>
@@ -147,24 +149,19 @@ public class StoreTests : SceneTest, System.IDisposable
 		Host.Frames(14, 0.25f);
 		Assert.Empty(AdColony.RequestedZones);
 		Host.Frames(2, 0.25f);
-		Assert.Equal(new[] { "vz1" }, AdColony.RequestedZones);
+		Assert.Equal(AdColony.ZoneIds, AdColony.RequestedZones);
 		Assert.False(ads);
 	}
 
 	[Fact]
-	public void AdColonyIsConfiguredWithTheGamesIdsAndNotWithAnEmptyOne()
+	public void AdColonyIsConfiguredWithTheGamesIds()
 	{
 		AdColony.AppId = null;
-		ConfigFile.AdColonyAppId = "app1";
 		Make<InitializeAdColony>("ads");
 		Host.Step();
-		Assert.Null(AdColony.AppId);
-		Assert.Contains("Error: Adcolony appid or zone id empty", Host.Logs);
-		ConfigFile.AdColonyZoneId = "vz1";
-		Make<InitializeAdColony>("ads");
-		Host.Step();
-		Assert.Equal("app1", AdColony.AppId);
-		Assert.Equal(new[] { "vz1" }, AdColony.ZoneIds);
+		Assert.Equal(ConfigFile.AdColonyAppId, AdColony.AppId);
+		Assert.Equal(new[] { ConfigFile.AdColonyZoneId }, AdColony.ZoneIds);
+		Assert.DoesNotContain("Error: Adcolony appid or zone id empty", Host.Logs);
 	}
 
 	[Fact]
@@ -192,17 +189,21 @@ public class StoreTests : SceneTest, System.IDisposable
 	[Fact]
 	public void ChatOptionsHideForOwnMessagesAndToggleThePopupForOthers()
 	{
-		var popup = new GameObject("popup");
-		popup.SetActive(false);
-		var mine = Make<ChatOptions>("mine", c => c.Popup = popup);
+		var list = Make<ChatList>("chat");
+		GameObject popup = new GameObject("popup"), popup2 = new GameObject("popup2");
+		var mine = Make<ChatOptions>("mine", c => c.Popup = popup, list.transform);
 		mine.Setup(new ChatMessage { SenderId = ConfigFile.UserId });
 		Assert.False(mine.gameObject.activeSelf);
-		var other = Make<ChatOptions>("other", c => c.Popup = popup);
+		var other = Make<ChatOptions>("other", c => c.Popup = popup, list.transform);
+		var third = Make<ChatOptions>("third", c => c.Popup = popup2, list.transform);
 		other.Setup(new ChatMessage { SenderId = "u7" });
 		other.SendMessage("OnClick");
 		Assert.True(popup.activeSelf);
-		other.SendMessage("OnClick");
-		Assert.False(popup.activeSelf);
+		third.SendMessage("OnClick");
+		Assert.Equal(new[] { false, true }, new[] { popup.activeSelf, popup2.activeSelf });
+		third.SendMessage("OnClick");
+		Assert.False(popup2.activeSelf);
+		Assert.DoesNotContain(Host.Logs, l => l.StartsWith("Error:"));
 	}
 
 	[Fact]

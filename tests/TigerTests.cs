@@ -84,13 +84,13 @@ public class TigerTests : SceneTest
 		Host.Step();
 		Host.Logs.Clear();
 		t.Behaviour = new TigerInGameBehaviour();
-		t.Events.Add("right_window_clicked");
+		t.Events.AddRange(new[] { "cone_collected", "right_window_clicked" });
 		Plays(100, "sit_idle1_Right", "sit_windowOut_SitToIdle_Right", "Car_sit_windowOut_Hand_Right", "sit_windowOut_IdleToSit_Right",
 			"sit_idle1_Right", "sit_idle3_Right", "RightToLeft", "sit_idle1_Left", "sit_idle3_Left", "LeftToRight", "sit_idle1_Right");
 	}
 
 	[Fact]
-	public void ClickingTheHeadQueuesItOnTheTiger()
+	public void ClickingTheHeadQueuesItAndLaterTapsAreStillTaken()
 	{
 		Tiger t = MakeTiger(1);
 		TigerHead head = Make<TigerHead>("head", null, t.transform);
@@ -98,6 +98,10 @@ public class TigerTests : SceneTest
 		Assert.NotNull(head.GetComponent<CaptureInput>());
 		head.SendMessage("OnMouseDown");
 		Assert.Equal(new[] { "head_clicked" }, t.Events);
+		t.Events.Add("left_window_clicked");
+		Host.Frames(2);
+		Assert.Empty(t.Events);
+		Assert.Contains("RightToLeft", Played());
 	}
 
 	[Fact]

@@ -5,5 +5,16 @@ using UnityEngine;
 /// </summary>
 public class LeaderBoardView : MonoBehaviour
 {
-	public string Difficulty;
+	string difficulty;
+
+	/// <summary>Setting it refreshes the difficulty buttons' highlights.</summary>
+	public string Difficulty
+	{
+		get { return difficulty; }
+		set
+		{
+			difficulty = value;
+			leaderBoardDifficultyButton.DoSelect();
+		}
+	}
 }

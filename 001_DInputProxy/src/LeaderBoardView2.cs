@@ -8,5 +8,16 @@ public class LeaderBoardView2 : MonoBehaviour
 	public enum LeaderboardType { Global, Country, Friends }
 
 	public UIGridSelected grid;
-	public LeaderboardType LType;
+	LeaderboardType lType;
+
+	/// <summary>Setting it refreshes the tabs' highlights.</summary>
+	public LeaderboardType LType
+	{
+		get { return lType; }
+		set
+		{
+			lType = value;
+			leaderBoardDifficultyButton2.DoSelect();
+		}
+	}
 }

@@ -202,6 +202,9 @@ public class TigerInGameBehaviour : TigerTask {
 				Owner.StopAllCoroutines();
 				Owner.StartCoroutine(doHandOutRight());
 				Owner.StartCoroutine(start());
+			} else {
+				// An event with no reaction here is dropped, so the ones behind it are handled.
+				Owner.Events.RemoveAt (0);
 			}
 		}
 	}

@@ -414,6 +414,11 @@ public class TigerInGarageBehaviour : TigerTask
 				this.Owner.StartCoroutine(doRoar());
 				this.Owner.StartCoroutine(doLoopIdle());
 			}
+			else
+			{
+				// An event with no reaction here is dropped, so the ones behind it are handled.
+				this.Owner.Events.RemoveAt(0);
+			}
 		}
 	}
 	

@@ -522,9 +522,7 @@ public static class Translations
 
     public static string Get(string key)
     {
-        // Reads the cached field rather than the property, so the language stored in PlayerPrefs
-        // is not loaded here.
-        return Get(key, currentLanguage);
+        return Get(key, CurrentLanguage);
     }
     /// <summary>
     /// Builds the text for one language and joins the pieces with single spaces. For example,

@@ -8,6 +8,13 @@ public class UIGridSelected : MonoBehaviour
 {
 	GameObject selected;
 
+	/// <summary>A grid that starts with nothing selected selects its first item.</summary>
+	void Start()
+	{
+		if (selected == null && transform.childCount > 0)
+			Selected = transform.GetChild(0).gameObject;
+	}
+
 	/// <summary>Setting the item already selected does nothing.</summary>
 	public GameObject Selected
 	{

@@ -32,7 +32,7 @@ public class leaderBoardDifficultyButton : MonoBehaviour {
 	
 	void OnClick()
 	{
-		// Sets only the view's value; highlights change when DoSelect runs.
+		// Setting the view's value refreshes every button's highlight.
 		leaderBoardView.Difficulty = name;
 	}
 	

@@ -21,9 +21,8 @@ public class ConfigFile {
     /// <summary>The signed-in player's id; empty until a sign-in sets it.</summary>
     public static string UserId = string.Empty;
 
-    /// <summary>Empty ids leave AdColony unconfigured (InitializeAdColony logs it).</summary>
-    public static string AdColonyAppId = string.Empty;
-    public static string AdColonyZoneId = string.Empty;
+    public static string AdColonyAppId = "YOUR_ADCOLONY_APP_ID";
+    public static string AdColonyZoneId = "YOUR_ADCOLONY_ZONE_ID";
 
 	public static string FlurryIOSKey = "YOUR_FLURRY_IOS_KEY";
 	public static string FlurryAndroidKey = "YOUR_FLURRY_ANDROID_KEY";

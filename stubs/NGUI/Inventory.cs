@@ -1,6 +1,6 @@
 // Stand-in for NGUI's inventory example (InvBaseItem, InvGameItem, InvDatabase, InvEquipment,
-// UIItemSlot, UIItemStorage): items, databases, equipment slots and a click that swaps the
-// carried item with a slot's item.
+// UIItemSlot, UIItemStorage): items, databases, equipment slots that put an equipped item's model on
+// the equipment's attachment points, and a click that swaps the carried item with a slot's item.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -14,6 +14,8 @@ public class InvBaseItem
 	public Slot slot;
 	public int minItemLevel = 1;
 	public int maxItemLevel = 50;
+	/// <summary>The model that the game's InvAttachmentPoints put on while the item is equipped.</summary>
+	public GameObject attachment;
 }
 
 public class InvGameItem
@@ -46,6 +48,13 @@ public class InvEquipment : MonoBehaviour
 		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem previous = GetItem(slot);
 		equipped[slot] = item;
+		// The attachment points are the game's own class: they are found by name, as the engine finds scripts.
+		foreach (MonoBehaviour point in GetComponentsInChildren<MonoBehaviour>())
+		{
+			System.Type type = point.GetType();
+			if (type.Name == "InvAttachmentPoint" && (InvBaseItem.Slot)type.GetField("slot").GetValue(point) == slot)
+				type.GetMethod("Attach").Invoke(point, new object[] { item?.baseItem.attachment });
+		}
 		return previous;
 	}
 

@@ -247,7 +247,12 @@ namespace UnityEngine
 		public void RecalculateBounds() { }
 	}
 
-	public class MeshFilter : Component { public Mesh mesh { get; set; } }
+	public class MeshFilter : Component
+	{
+		Mesh own;
+		/// <summary>As in the engine, a filter without a mesh is given a new empty one when asked for it.</summary>
+		public Mesh mesh { get { return own ?? (own = new Mesh()); } set { own = value; } }
+	}
 
 	public class Renderer : Component
 	{
