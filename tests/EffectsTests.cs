@@ -167,14 +167,14 @@ public class EffectsTests : SceneTest
 		Assert.Equal(Color.red, ((Texture2D)r.material.mainTexture).GetPixel(1, 0));
 		Mesh mesh = path.GetComponent<MeshFilter>().mesh;
 		Assert.Equal(18, mesh.vertices.Length);
-		Near(new Vector3(-2, 0, 0), mesh.vertices[0]);
-		Near(new Vector3(-2, 0, 3), mesh.vertices[1]);
-		Near(new Vector3(2, 0, 3), mesh.vertices[4]);
+		Near(new Vector3(-1, 0, 0), mesh.vertices[0]);
+		Near(new Vector3(-1, 0, 3), mesh.vertices[1]);
+		Near(new Vector3(1, 0, 3), mesh.vertices[4]);
 		Assert.Equal(new Vector2(1, 3), mesh.uv[4]);
 		Assert.Equal(new Vector2(1, 4), mesh.uv[10]);
 		path.transform.GetChild(2).position = new Vector3(0, 0, 9);
 		Host.Step();
-		Near(new Vector3(-2, 0, 9), mesh.vertices[7]);
+		Near(new Vector3(-1, 0, 9), mesh.vertices[7]);
 		// A scene's path object carries its own, empty, filter.
 		var scenePath = Make<wayPointsPathMesh>("scene path", w => { w.gameObject.AddComponent<MeshFilter>(); Go("wp", w.transform); Go("wp", w.transform).transform.position = new Vector3(0, 0, 5); });
 		Host.Step();

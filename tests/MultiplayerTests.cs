@@ -27,12 +27,14 @@ public class MultiplayerTests : SceneTest
 		Assert.False(sender.done);
 		NetworkLobby lobby = Lobby();
 		var label = W<UILabel>();
-		var button = Make<ButtonMultiplayerCreate>("create", b => { b.serverLabel = label; b.sender = sender.gameObject; b.onSucceed = "Done"; });
+		var button = Make<ButtonMultiplayerCreate>("create", b => b.serverLabel = label);
 		Assert.Equal("enter server name", label.text);
 		label.text = "Bob";
 		button.SendMessage("OnPress", true);
 		Assert.Equal("Bob", PlayerPrefs.GetString("serverName"));
 		Assert.Equal("CreateHostState", lobby.state);
+		Assert.DoesNotContain(Host.Logs, l => l.StartsWith("Exception:"));
+		ButtonMultiplayerCreate.Create(sender.gameObject, "Done", "Failed");
 		Assert.True(sender.done);
 	}
 
@@ -149,7 +151,7 @@ public class MultiplayerTests : SceneTest
 		Assert.Equal("InitState", lobby.state);
 		Assert.Equal("checking connection", label.text);
 		Host.Frames(10);
-		Assert.Equal("Undetermined", label.text);
+		Assert.Equal("Error", label.text);
 		Host.Frames(50);
 		Assert.False(panel.gameObject.activeSelf);
 	}
@@ -188,7 +190,7 @@ public class MultiplayerTests : SceneTest
 	}
 
 	[Fact]
-	public void PlayerRowsShowNamesStatesAndTheMastersSharedPing()
+	public void PlayerRowsShowNamesStatesAndEachPlayersSharedPing()
 	{
 		NetworkLobby lobby = Lobby();
 		Room();
@@ -202,8 +204,9 @@ public class MultiplayerTests : SceneTest
 		Assert.Equal("Ready", ann.stateLabel.TextKey);
 		Assert.Equal("bg_d", ann.background.File);
 		Assert.Equal("-", me.pingLabel.TextKey);
-		Assert.Equal("0", ann.pingLabel.TextKey);
-		Assert.Equal(0, lobby.GetPlayerPing(other, "Ann"));
+		Assert.Equal("55", ann.pingLabel.TextKey);
+		Assert.Equal(0, lobby.GetPlayerPing(PhotonNetwork.player, "Me"));
+		Assert.Equal(55, lobby.GetPlayerPing(other, "Ann"));
 	}
 
 	[Fact]

@@ -44,6 +44,7 @@ public class SettingsTests : SceneTest
 	{
 		Assert.Equal(race, Translations.Get("Race", code));
 		Assert.Equal(marked, Translations.Get(" _tLap Race t_ _s3s_", code));
+		Assert.Equal(marked + " " + Translations.Get("Hard", code) + " " + race, Translations.Get("_tLap Race t_ _s3s_ Hard _tRace t_", code));
 		Assert.Equal("No Such Key", Translations.Get("No Such Key", code));
 		Assert.Equal(race, Translations.Translate("Race", code));
 		Assert.Equal("Race", Translations.Translate(race, LanguageCode.EN));
@@ -60,6 +61,7 @@ public class SettingsTests : SceneTest
 			var pos = new Vector3(4, 0, 0);
 			LocalizeContainer label = Make<LocalizeContainer>("Label", l => l.labels = new[] { new LabelContainer { languageCode = LanguageCode.RU, position = pos, rotation = Quaternion.identity, scale = Vector3.one } });
 			field.SetValue(null, LanguageCode.N); // a first run: no language read or saved yet
+			Assert.Equal("Race", Translations.Translate("Race"));
 			label.GetComponent<UILabelDynamic>().TextKey = "Ready";
 			Assert.Equal("Ready", label.GetComponent<UILabel>().text);
 			TextureLocalizeContainer tex = Make<TextureLocalizeContainer>("Tex", t => t.textures = new[] { new TextureContainer { languageCode = LanguageCode.RU, file = "logo_ru", scale = Vector3.one } });

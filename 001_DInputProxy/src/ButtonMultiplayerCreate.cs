@@ -45,8 +45,10 @@ public class ButtonMultiplayerCreate : MonoBehaviour
             lobby.NextState("CreateHostState");
 			
 			
-			// Needs sender and onSucceed set, as Create does; onFailed is never sent.
-			sender.SendMessage(onSucceed);
+			// Only Create sets sender and onSucceed; a press in the UI has no one to call back.
+			// onFailed is never sent.
+			if (sender != null)
+				sender.SendMessage(onSucceed);
 			
         }
     }

@@ -29,10 +29,11 @@ public class ChatOptions : MonoBehaviour
 	private void OnClick()
 	{
 		Debug.Log("Show Chat options");
+		// Toggled before the broadcast, which hides this popup too, so a second click closes it.
+		bool show = !isShowing;
 		// RequireReceiver logs an error if no ancestor handles HideAllChatOptions.
 		base.SendMessageUpwards("HideAllChatOptions", SendMessageOptions.RequireReceiver);
-		// Toggles after the broadcast, so a second click closes it.
-		isShowing = !isShowing;
+		isShowing = show;
 		Popup.SetActive(isShowing);
 	}
 
@@ -43,6 +44,7 @@ public class ChatOptions : MonoBehaviour
 
 	public void Hide()
 	{
+		isShowing = false;
 		Popup.SetActive(false);
 	}
 

@@ -30,8 +30,12 @@ public class ConnectingTesting : MonoBehaviour
         lobby.NextState("InitState");
         message.text = "checking connection";
         ConnectionTesterStatus result = Network.TestConnection();
-        // Only a short pause for the label; the status is not read again.
-        yield return new WaitForSeconds(0.1f);
+        // The test runs in the background: the status is read again until it is determined.
+        while (result == ConnectionTesterStatus.Undetermined)
+        {
+            yield return new WaitForSeconds(0.1f);
+            result = Network.TestConnection();
+        }
         message.text = result.ToString();
 
         Debug.Log("ConnectingTesting : " + result.ToString());

@@ -7,9 +7,11 @@ public class FadeOutTexture : MonoBehaviour {
 
     public void StartFading() {
         // Tweens the target, or this object when none is set, to fadeColor over fadeSpeed seconds.
-        TweenColor.Begin(target == null ? gameObject : target, fadeSpeed, fadeColor).method = UITweener.Method.EaseOut;
-        TweenColor.Begin(target == null ? gameObject : target, fadeSpeed, fadeColor).callWhenFinished = "OnFadeOutDone";
-        TweenColor.Begin(target == null ? gameObject : target, fadeSpeed, fadeColor).eventReceiver = gameObject;
+        // Begun once: each Begin clears the finish callback set before it.
+        TweenColor tween = TweenColor.Begin(target == null ? gameObject : target, fadeSpeed, fadeColor);
+        tween.method = UITweener.Method.EaseOut;
+        tween.callWhenFinished = "OnFadeOutDone";
+        tween.eventReceiver = gameObject;
     }
 
     /// <summary>

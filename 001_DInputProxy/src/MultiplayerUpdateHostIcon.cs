@@ -199,7 +199,7 @@ public class MultiplayerUpdateHostIcon : MonoBehaviour
                     allPings.Add(pingChecker.ip, ping);
                 }
                 hpIcon.pingLabel.TextKey = ping.ToString();
-                Debug.Log(" ping to host " + playersLabel.TextKey + " is " + ping.ToString());
+                Debug.Log(" ping to host " + hpIcon.hostLabel.TextKey + " is " + ping.ToString());
             }
 
             pingChecker.DestroyPing();

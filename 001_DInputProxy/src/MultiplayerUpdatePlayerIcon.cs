@@ -72,25 +72,18 @@ public class MultiplayerUpdatePlayerIcon : MonoBehaviour
             if (info.player == PhotonNetwork.player)
             {
                 pingLabel.TextKey = "-";
+
+                // Each player measures its own ping and, when the lobby view's prefix is 0,
+                // broadcasts it to all for its own row.
+                if (lobby.photonView.prefix == 0)
+                {
+                    lobby.photonView.RPC("setPlayerPing", PhotonTargets.All, info.player, info.name, PhotonNetwork.GetPing());
+                }
             }
             else
             {
-                int ping = 0;
-
-                // The master client measures its own ping and, when the lobby view's prefix is 0,
-                // broadcasts it to all; other clients read the value the lobby holds.
-                if (PhotonNetwork.isMasterClient)
-                {
-                    ping = PhotonNetwork.GetPing();
-                    if (lobby.photonView.prefix == 0)
-                    {
-                        lobby.photonView.RPC("setPlayerPing", PhotonTargets.All, info.player, info.name, ping);
-                    }
-                }
-                else
-                {
-                    ping = lobby.GetPlayerPing(info.player, info.name);
-                }
+                // Other players' rows read the value the lobby holds for them.
+                int ping = lobby.GetPlayerPing(info.player, info.name);
 
                 pingLabel.TextKey = ping.ToString();
             }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The multiplayer lobby: its state, the master server's address, the Photon room and the pings
-/// that the master client shares.
+/// that the players share.
 /// </summary>
 [RequireComponent(typeof(PhotonView))]
 public class NetworkLobby : MonoBehaviour

@@ -37,7 +37,7 @@ public class TigerPlayAnimation : TigerTask
 		
 		// Once stops the clip at its end, which Update detects through IsPlaying.
 		this.anim.wrapMode = WrapMode.Once;
-		this.Owner.animation.Play(this.AnimName);
+		this.Owner.animation.CrossFade(this.AnimName, this.FadeTime);
 		animLength = anim.length;		
 		Debug.Log("Play Animation " + this.AnimName);
 		

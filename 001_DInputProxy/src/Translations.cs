@@ -490,7 +490,7 @@ public static class Translations
         {
             if (!string.IsNullOrEmpty(current.text))
             {
-                subTranslation.Add(new SubTranslate { text = current.text.Trim(' '), translate = true });
+                subTranslation.Insert(i, new SubTranslate { text = current.text.Trim(' '), translate = true });
             }
         }
 
@@ -593,7 +593,7 @@ public static class Translations
 
     public static string Translate(string sentece)
     {
-        return Translate(sentece, currentLanguage);
+        return Translate(sentece, CurrentLanguage);
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 public class atlasmaker : MonoBehaviour {
 
 public Texture2D[] textures=new Texture2D[0];
-public Texture2D texture=new Texture2D(4096,4096);
+public Texture2D texture;
 	void Start () 
 	{
 		texture=new Texture2D (4096, 4096);

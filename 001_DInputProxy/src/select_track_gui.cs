@@ -35,7 +35,9 @@ public class select_track_gui : MonoBehaviour {
 			} else if (Input.GetKeyDown (KeyCode.Return)) {
 					// Clears NGUI's current selection before the click message is sent.
 					UICamera.selectedObject=null;
-					grid.Selected.SendMessage("OnClick");
+					if (grid.Selected != null) {
+							grid.Selected.SendMessage("OnClick");
+					}
 			}
 	}
 }

@@ -121,8 +121,9 @@ public class wayPointsPathMesh : MonoBehaviour {
 			// The texture repeats once per unit along the path: a 3 unit segment gives v from 0 to 3.
 			var pathLen = heading.magnitude;
 			
-			var p0 = rot * Vector3.forward * width;
-			var p1 = next * Vector3.forward * width;
+			// Each edge lies half the width to its side of the waypoints.
+			var p0 = rot * Vector3.forward * width * 0.5f;
+			var p1 = next * Vector3.forward * width * 0.5f;
 		
 			// first triangle
 			vertices[j] = t0.position + p0;

@@ -66,7 +66,7 @@ public class TweenColor : UITweener
 		if (widget != null) widget.color = Color.Lerp(from, to, value);
 	}
 
-	/// <summary>Tweens the object's widget from its current colour to the given one.</summary>
+	/// <summary>Tweens the object's widget from its current colour to the given one; as in NGUI, each Begin clears the finish callback.</summary>
 	public static TweenColor Begin(GameObject go, float duration, Color color)
 	{
 		TweenColor tween = go.GetComponent<TweenColor>() ?? go.AddComponent<TweenColor>();
@@ -75,6 +75,8 @@ public class TweenColor : UITweener
 		tween.to = color;
 		tween.duration = duration;
 		tween.factor = 0;
+		tween.eventReceiver = null;
+		tween.callWhenFinished = null;
 		tween.enabled = true;
 		return tween;
 	}

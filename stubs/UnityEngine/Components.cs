@@ -66,6 +66,9 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>The blend is not simulated: the clip plays at once.</summary>
+		public void CrossFade(string name, float fadeLength) { Play(name); }
+
 		internal void Advance(float deltaTime)
 		{
 			if (!enabled) return;

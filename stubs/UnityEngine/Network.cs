@@ -27,9 +27,14 @@ namespace UnityEngine
 	{
 		internal static readonly List<(string method, object[] args)> buffered = new List<(string, object[])>();
 		public static bool isClient { get { return false; } }
-		/// <summary>No connection tester answers here.</summary>
-		public static ConnectionTesterStatus TestConnection() { return ConnectionTesterStatus.Undetermined; }
-		internal static void Reset() { buffered.Clear(); }
+		static int testStartedInFrame = -1;
+		/// <summary>Non-blocking: Undetermined while the test runs; no connection tester answers here, so from the next frame on it is an Error.</summary>
+		public static ConnectionTesterStatus TestConnection()
+		{
+			if (testStartedInFrame < 0) testStartedInFrame = Scene.frame;
+			return Scene.frame > testStartedInFrame ? ConnectionTesterStatus.Error : ConnectionTesterStatus.Undetermined;
+		}
+		internal static void Reset() { buffered.Clear(); testStartedInFrame = -1; }
 	}
 
 	public class NetworkView : Behaviour
