@@ -81,7 +81,7 @@ public class FadeInOutWidgets : MonoBehaviour
 			// With inOutAlphaTime 0.5, a 0.1 second frame adds 0.2 to alpha.
 			alpha = Mathf.Clamp (alpha + (rdt / inOutAlphaTime), 0, 1);
 			for (int i=0; i<fadeInOutWidgets.Length; i++)
-				fadeInOutWidgets [i].alpha2 = alpha;
+				fadeInOutWidgets [i].alpha = alpha;
 		}
 		else 
 		{
@@ -92,7 +92,7 @@ public class FadeInOutWidgets : MonoBehaviour
 			}
 			alpha = Mathf.Clamp(alpha - (rdt / inOutAlphaTime), 0.0f, 1.0f);
 			for (int i=0; i<fadeInOutWidgets.Length; i++) 
-				fadeInOutWidgets [i].alpha2 = alpha;
+				fadeInOutWidgets [i].alpha = alpha;
 			// Exact compare is fine here because Clamp returns exactly 0 at the lower bound.
 			if(alpha == 0) 
 			{
@@ -113,7 +113,7 @@ public class FadeInOutWidgets : MonoBehaviour
 	{
 		if (fadeInOutWidgets != null) {
 			for (int i=0; i<fadeInOutWidgets.Length; i++)
-					fadeInOutWidgets [i].alpha2 = 1.0f;
+					fadeInOutWidgets [i].alpha = 1.0f;
 		}
 	}
 	void Update () 

@@ -222,17 +222,17 @@ public class EffectsTests : SceneTest
 		panel.SetActive(false);
 		FadeInOutWidgets.showHideGO(panel, null, true, 0.5f);
 		Assert.True(panel.activeSelf);
-		Assert.Equal(0, w.alpha2);
+		Assert.Equal(0, w.alpha);
 		Host.Step(0.1f);
-		Assert.Equal(0.2f, w.alpha2, 3);
+		Assert.Equal(0.2f, w.alpha, 3);
 		Host.Frames(5, 0.1f);
 		Assert.Empty(GameObject.Find("ObjectsFadderInOut").GetComponents<FadeInOutWidgets>());
 		FadeInOutWidgets.showHideGO(panel, null, false, 0.5f);
 		Host.Step(0.2f);
-		Assert.Equal(0.6f, w.alpha2, 3);
+		Assert.Equal(0.6f, w.alpha, 3);
 		FadeInOutWidgets.showHideGO(panel, null, true, 0.5f);
 		Host.Step(0.1f);
-		Assert.Equal(0.8f, w.alpha2, 3);
+		Assert.Equal(0.8f, w.alpha, 3);
 		Assert.Single(GameObject.Find("ObjectsFadderInOut").GetComponents<FadeInOutWidgets>());
 		FadeInOutWidgets.showHideGO(panel, null, false, 0.5f);
 		Host.Frames(5, 0.2f);
@@ -246,9 +246,9 @@ public class EffectsTests : SceneTest
 		var fade = Make<FadeOutTexture>("f", f => { f.target = target.gameObject; f.fadeColor = new Color(1, 1, 1, 0); f.fadeSpeed = 0.5f; });
 		fade.StartFading();
 		Host.Frames(10);
-		Assert.InRange(target.alpha2, 0.2f, 0.8f);
+		Assert.InRange(target.alpha, 0.2f, 0.8f);
 		Host.Frames(20);
-		Assert.Equal(0, target.alpha2);
+		Assert.Equal(0, target.alpha);
 		Assert.False(fade.gameObject.activeSelf);
 		Assert.True(target.gameObject.activeSelf);
 	}

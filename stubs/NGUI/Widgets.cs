@@ -5,8 +5,8 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
-	/// <summary>The widget's alpha (this project's NGUI names it alpha2).</summary>
-	public float alpha2 { get { return color.a; } set { color.a = value; } }
+	/// <summary>The widget's alpha.</summary>
+	public float alpha { get { return color.a; } set { color.a = value; } }
 }
 
 public class UILabel : UIWidget
