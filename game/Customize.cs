@@ -14,8 +14,8 @@ public class Customize : MonoBehaviour
 		{
 			if (this.data == null)
 			{
-				global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-				this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+				ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+				this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 				this.data.owner = this.owner;
 			}
 			// Instantiate throws on a null asset, so this branch is reached only when the
@@ -38,13 +38,13 @@ public class Customize : MonoBehaviour
 		if (base.networkView.isMine)
 		{
 			this.DoCustomize();
-			string arg = this.Dump();
+			string dataString = this.Dump();
 			// OthersBuffered keeps the call on the server, so players who join later still receive
 			// this car's setup.
 			base.networkView.RPC("receiveCustomizeCar", RPCMode.OthersBuffered, new object[]
 			{
 				this.owner,
-				arg
+				dataString
 			});
 		}
 	}
@@ -57,7 +57,7 @@ public class Customize : MonoBehaviour
 		this.owner = owner;
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(owner + "_items", typeof(global::ItemsData));
+			ItemsData itemsData = (ItemsData)Resources.Load(owner + "_items", typeof(ItemsData));
 			// This is the only loader that checks the asset before Instantiate. A remote car with
 			// an unknown model is logged and left with its default parts.
 			if (itemsData == null)
@@ -65,7 +65,7 @@ public class Customize : MonoBehaviour
 				Debug.LogError("no items for " + owner);
 				return;
 			}
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = owner;
 		}
 		this.SetCustomize(dataString);
@@ -79,19 +79,19 @@ public class Customize : MonoBehaviour
 	/// Looks up by numeric id and stamps the item with this car's owner. It is used for AI upgrade
 	/// levels.
 	/// </summary>
-	private global::Item getItem(string category, int id)
+	private Item getItem(string category, int id)
 	{
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = this.owner;
 		}
 		if (this.data == null)
 		{
 			return null;
 		}
-		global::Item item = this.data.GetItem(category, id);
+		Item item = this.data.GetItem(category, id);
 		if (item != null)
 		{
 			item.owner = this.owner;
@@ -99,15 +99,15 @@ public class Customize : MonoBehaviour
 		return item;
 	}
 
-	public global::Item GetItem(string category)
+	public Item GetItem(string category)
 	{
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = this.owner;
 		}
-		global::Item item = this.data.GetSelectedItem(category);
+		Item item = this.data.GetSelectedItem(category);
 		if (item == null)
 		{
 			// When nothing is selected, the first free item is used, so a new player still gets a
@@ -136,11 +136,11 @@ public class Customize : MonoBehaviour
 		}
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = this.owner;
 		}
-		global::Item item = null;
+		Item item = null;
 		// The AI ignores saved selections and picks a random match, and its choice is never
 		// selected, so the player's saved setup stays untouched.
 		if (!this.isAI)
@@ -179,176 +179,176 @@ public class Customize : MonoBehaviour
 		}
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = this.owner;
 		}
 		string[] categories = this.data.GetAllCategories();
-		global::Item item = null;
+		Item exhaust = null;
 		if (!this.isAI)
 		{
-			item = this.data.GetSelectedItem("exhaust");
+			exhaust = this.data.GetSelectedItem("exhaust");
 		}
-		if (this.isAI || item == null)
+		if (this.isAI || exhaust == null)
 		{
-			item = this.data.getFirsFreeItem("exhaust");
+			exhaust = this.data.getFirsFreeItem("exhaust");
 		}
-		if (item != null)
+		if (exhaust != null)
 		{
 			if (!this.isAI)
 			{
-				item.Select();
+				exhaust.Select();
 			}
-			item.Change(base.gameObject);
+			exhaust.Change(base.gameObject);
 		}
-		global::Item item2 = null;
+		Item bodyTexture = null;
 		if (!this.isAI)
 		{
-			item2 = this.data.GetSelectedItem("bodyTexture");
+			bodyTexture = this.data.GetSelectedItem("bodyTexture");
 		}
-		if (this.isAI || item2 == null)
+		if (this.isAI || bodyTexture == null)
 		{
-			item2 = this.data.getFirsFreeItem("bodyTexture");
+			bodyTexture = this.data.getFirsFreeItem("bodyTexture");
 		}
-		if (item2 != null)
+		if (bodyTexture != null)
 		{
 			if (!this.isAI)
 			{
-				item2.Select();
+				bodyTexture.Select();
 			}
-			item2.Change(base.gameObject);
+			bodyTexture.Change(base.gameObject);
 		}
-		global::Item item3 = null;
+		Item racer = null;
 		if (!this.isAI)
 		{
-			item3 = this.data.GetSelectedItem("racer");
+			racer = this.data.GetSelectedItem("racer");
 		}
-		if (this.isAI || item3 == null)
+		if (this.isAI || racer == null)
 		{
-			item3 = this.data.getFirsFreeItem("racer");
+			racer = this.data.getFirsFreeItem("racer");
 		}
-		if (item3 != null)
+		if (racer != null)
 		{
 			if (!this.isAI)
 			{
-				item3.Select();
+				racer.Select();
 			}
-			item3.Change(base.gameObject);
+			racer.Change(base.gameObject);
 		}
-		global::Item item4 = null;
+		Item physics = null;
 		if (!this.isAI)
 		{
-			item4 = this.data.GetSelectedItem("physics");
+			physics = this.data.GetSelectedItem("physics");
 		}
 		// An AI with upgrade -1 falls through to the first free item. Any other value picks that
 		// id directly, and getItem returns null if the id is missing, which leaves physics
 		// unchanged.
 		if (this.isAI && this.upgrade != -1)
 		{
-			item4 = this.getItem("physics", this.upgrade);
+			physics = this.getItem("physics", this.upgrade);
 		}
-		else if (item4 == null)
+		else if (physics == null)
 		{
-			item4 = this.data.getFirsFreeItem("physics");
+			physics = this.data.getFirsFreeItem("physics");
 			// This is reached only when no level was forced, so the car is recorded as level 0.
 			this.upgrade = 0;
 		}
-		if (item4 != null)
+		if (physics != null)
 		{
 			if (!this.isAI)
 			{
-				item4.Select();
+				physics.Select();
 			}
 			// values[0..2] are percent boosts for motor, forward grip and sideways grip. For
 			// example, a value of 15 multiplies by 1.15. The multipliers compound, so calling this
 			// twice on one car boosts it twice.
-			int num = int.Parse(item4.values[0]);
-			int num2 = int.Parse(item4.values[1]);
-			int num3 = int.Parse(item4.values[2]);
-			CarControl component = base.GetComponent<CarControl>();
-			if (component)
+			int motorBoost = int.Parse(physics.values[0]);
+			int forwardGripBoost = int.Parse(physics.values[1]);
+			int sidewaysGripBoost = int.Parse(physics.values[2]);
+			CarControl carControl = base.GetComponent<CarControl>();
+			if (carControl)
 			{
-				component.ForwardWheelFriction.grip = component.ForwardWheelFriction.grip * (1f + (float)num2 * 0.01f);
-				component.SidewaysWheelFriction.grip = component.SidewaysWheelFriction.grip * (1f + (float)num3 * 0.01f);
-				component.SidewaysWheelFriction.gripRange = component.SidewaysWheelFriction.gripRange * (1f + (float)num3 * 0.01f);
-				component.motorPerformancePeak = component.motorPerformancePeak * (1f + (float)num * 0.01f);
+				carControl.ForwardWheelFriction.grip = carControl.ForwardWheelFriction.grip * (1f + forwardGripBoost * 0.01f);
+				carControl.SidewaysWheelFriction.grip = carControl.SidewaysWheelFriction.grip * (1f + sidewaysGripBoost * 0.01f);
+				carControl.SidewaysWheelFriction.gripRange = carControl.SidewaysWheelFriction.gripRange * (1f + sidewaysGripBoost * 0.01f);
+				carControl.motorPerformancePeak = carControl.motorPerformancePeak * (1f + motorBoost * 0.01f);
 			}
 		}
-		global::Item item5 = null;
+		Item tyreMesh = null;
 		if (!this.isAI)
 		{
-			item5 = this.data.GetSelectedItem("tyreMesh");
+			tyreMesh = this.data.GetSelectedItem("tyreMesh");
 		}
 		if (this.isAI && this.upgrade != -1)
 		{
-			item5 = this.getItem("tyreMesh", this.upgrade);
+			tyreMesh = this.getItem("tyreMesh", this.upgrade);
 		}
-		else if (item5 == null)
+		else if (tyreMesh == null)
 		{
-			item5 = this.data.getFirsFreeItem("tyreMesh");
+			tyreMesh = this.data.getFirsFreeItem("tyreMesh");
 		}
-		if (item5 != null)
-		{
-			if (!this.isAI)
-			{
-				item5.Select();
-			}
-			item5.Change(base.gameObject);
-		}
-		global::Item item6 = null;
-		if (!this.isAI)
-		{
-			item6 = this.data.GetSelectedItem("tyreTexture");
-		}
-		if (this.isAI || item6 == null)
-		{
-			item6 = this.data.getFirsFreeItem("tyreTexture");
-		}
-		if (item6 != null)
+		if (tyreMesh != null)
 		{
 			if (!this.isAI)
 			{
-				item6.Select();
+				tyreMesh.Select();
 			}
-			item6.Change(base.gameObject);
+			tyreMesh.Change(base.gameObject);
 		}
-		global::Item item7 = null;
+		Item tyreTexture = null;
 		if (!this.isAI)
 		{
-			item7 = this.data.GetSelectedItem("lights");
+			tyreTexture = this.data.GetSelectedItem("tyreTexture");
 		}
-		if (this.isAI || item7 == null)
+		if (this.isAI || tyreTexture == null)
 		{
-			item7 = this.data.getFirsFreeItem("lights");
+			tyreTexture = this.data.getFirsFreeItem("tyreTexture");
 		}
-		if (item7 != null)
+		if (tyreTexture != null)
 		{
 			if (!this.isAI)
 			{
-				item7.Select();
+				tyreTexture.Select();
 			}
-			item7.Change(base.gameObject);
+			tyreTexture.Change(base.gameObject);
 		}
-		global::Item item8 = null;
+		Item lights = null;
 		if (!this.isAI)
 		{
-			item8 = this.data.GetSelectedItem("engineMesh");
+			lights = this.data.GetSelectedItem("lights");
+		}
+		if (this.isAI || lights == null)
+		{
+			lights = this.data.getFirsFreeItem("lights");
+		}
+		if (lights != null)
+		{
+			if (!this.isAI)
+			{
+				lights.Select();
+			}
+			lights.Change(base.gameObject);
+		}
+		Item engineMesh = null;
+		if (!this.isAI)
+		{
+			engineMesh = this.data.GetSelectedItem("engineMesh");
 		}
 		if (this.isAI && this.upgrade != -1)
 		{
-			item8 = this.getItem("engineMesh", this.upgrade);
+			engineMesh = this.getItem("engineMesh", this.upgrade);
 		}
-		else if (item8 == null)
+		else if (engineMesh == null)
 		{
-			item8 = this.data.getFirsFreeItem("engineMesh");
+			engineMesh = this.data.getFirsFreeItem("engineMesh");
 		}
-		if (item8 != null)
+		if (engineMesh != null)
 		{
 			if (!this.isAI)
 			{
-				item8.Select();
+				engineMesh.Select();
 			}
-			item8.Change(base.gameObject);
+			engineMesh.Change(base.gameObject);
 		}
 		base.gameObject.SendMessage("OnCustomizeFinished");
 	
@@ -367,8 +367,8 @@ public class Customize : MonoBehaviour
 		}
 		if (this.data == null)
 		{
-			global::ItemsData itemsData = (global::ItemsData)Resources.Load(this.owner + "_items", typeof(global::ItemsData));
-			this.data = (global::ItemsData)UnityEngine.Object.Instantiate(itemsData);
+			ItemsData itemsData = (ItemsData)Resources.Load(this.owner + "_items", typeof(ItemsData));
+			this.data = (ItemsData)UnityEngine.Object.Instantiate(itemsData);
 			this.data.owner = this.owner;
 		}
 		// Range's int upper bound is exclusive, so ids run from 0 to count-1. Only items marked
@@ -377,7 +377,7 @@ public class Customize : MonoBehaviour
 		{
 			int itemsCount = this.data.GetItemsCount(category);
 			int id = UnityEngine.Random.Range(0, itemsCount);
-			global::Item item = this.data.GetItem(category, id);
+			Item item = this.data.GetItem(category, id);
 			if (item != null && item.combinationType == CombinationType.random)
 			{
 				item.Change(base.gameObject);
@@ -410,29 +410,29 @@ public class Customize : MonoBehaviour
 		// The owner is lowercased so keys match the saved prefs and SetCustomize's own
 		// lowercasing.
 		this.owner = this.owner.ToLower();
-		string str = string.Empty;
-		string str2 = string.Empty;
-		str = this.owner + ";" + "exhaust";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result = str + "=" + str2 + "-";
-		str = this.owner + ";" + "bodyTexture";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2 + "-";
-		str = this.owner + ";" + "physics";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2 + "-";
-		str = this.owner + ";" + "tyreMesh";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2 + "-";
-		str = this.owner + ";" + "tyreTexture";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2 + "-";
-		str = this.owner + ";" + "lights";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2 + "-";
-		str = this.owner + ";" + "engineMesh";
-		str2 = PlayerPrefsWrapper.GetString(str, string.Empty);
-		result += str + "=" + str2;
+		string key = string.Empty;
+		string itemName = string.Empty;
+		key = this.owner + ";" + "exhaust";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result = key + "=" + itemName + "-";
+		key = this.owner + ";" + "bodyTexture";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName + "-";
+		key = this.owner + ";" + "physics";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName + "-";
+		key = this.owner + ";" + "tyreMesh";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName + "-";
+		key = this.owner + ";" + "tyreTexture";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName + "-";
+		key = this.owner + ";" + "lights";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName + "-";
+		key = this.owner + ";" + "engineMesh";
+		itemName = PlayerPrefsWrapper.GetString(key, string.Empty);
+		result += key + "=" + itemName;
 		return result;
 	}
 
@@ -453,36 +453,36 @@ public class Customize : MonoBehaviour
 		{
 			return;
 		}
-		string[] array = dataString.Split(new char[]
+		string[] entries = dataString.Split(new char[]
 		{
 			'-'
 		});
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < entries.Length; i++)
 		{
-			string[] array2 = array[i].Split(new char[]
+			string[] keyAndItem = entries[i].Split(new char[]
 			{
 				'='
 			});
-			if (array2.Length < 2)
+			if (keyAndItem.Length < 2)
 			{
 				continue;
 			}
-			string text = array2[0];
-			string[] array3 = text.Split(new char[]
+			string key = keyAndItem[0];
+			string[] keyParts = key.Split(new char[]
 			{
 				';'
 			});
-			if (array3.Length < 2)
+			if (keyParts.Length < 2)
 			{
 				continue;
 			}
-			string category = array3[1];
-			string text2 = array2[1];
+			string category = keyParts[1];
+			string itemName = keyAndItem[1];
 			// An empty value means nothing was saved for that category, so the first free item is
 			// used as on the sending side.
-			if (text2 == string.Empty)
+			if (itemName == string.Empty)
 			{
-				global::Item item = this.data.getFirsFreeItem(category);
+				Item item = this.data.getFirsFreeItem(category);
 				if (item != null)
 				{
 					item.Change(base.gameObject);
@@ -490,10 +490,10 @@ public class Customize : MonoBehaviour
 			}
 			else
 			{
-				global::Item item2 = this.data.GetItem(category, text2);
-				if (item2 != null)
+				Item item = this.data.GetItem(category, itemName);
+				if (item != null)
 				{
-					item2.Change(base.gameObject);
+					item.Change(base.gameObject);
 				}
 			}
 		}
@@ -501,7 +501,7 @@ public class Customize : MonoBehaviour
 
 	public bool isAI;
 
-	private global::ItemsData data;
+	private ItemsData data;
 
 	public int upgrade = -1;
 
