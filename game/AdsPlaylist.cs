@@ -30,8 +30,7 @@ public class AdsPlaylist : MonoBehaviour {
        totalTime = 5;
 	    remainingTime = 5;
         textLabel.text = ((int)(remainingTime)).ToString();
-        float angle = remainingTime / totalTime * 100;
-		progressBar.progress = ((int)angle);
+		progressBar.progress = (int)(remainingTime / totalTime * 100);
 
 		GameObject inst = GameObject.Find("_Inst_GarageScene");
 		
@@ -39,9 +38,9 @@ public class AdsPlaylist : MonoBehaviour {
 		{
 			// Only wires the car button when the garage scene holds a "camera" grid under
 			// "carView"; otherwise the car is not set.
-			GameObject obj = utiles.findChildByName(inst, "carView", false);
+			GameObject carView = utiles.findChildByName(inst, "carView", false);
 			
-			UIGridSelected grid = utiles.findChildByName<UIGridSelected>(obj, "camera", false);
+			UIGridSelected grid = utiles.findChildByName<UIGridSelected>(carView, "camera", false);
 			
 			if(grid != null)
 			{

@@ -79,14 +79,14 @@ public class ButtonMultiplayerInit : MonoBehaviour
         {
             
 
-			UIGridSelected[] arr = FindObjectsOfType(typeof(UIGridSelected)) as UIGridSelected[];
+			UIGridSelected[] grids = FindObjectsOfType(typeof(UIGridSelected)) as UIGridSelected[];
 
-			foreach(UIGridSelected u in arr)
+			foreach(UIGridSelected grid in grids)
 			{
-				if(u.name == "NetworkLevelSelection")
+				if(grid.name == "NetworkLevelSelection")
 				{
 					
-					LevelInformation lInfo = u.Selected.GetComponent<LevelInformation>();
+					LevelInformation lInfo = grid.Selected.GetComponent<LevelInformation>();
 					
 					
 					if(!Manager.Instance.Release)
@@ -143,7 +143,7 @@ public class ButtonMultiplayerInit : MonoBehaviour
 		
 		if(comp)
 		{
-		   UILabel modeLabel =   comp.transform.FindChild("Label").GetComponent<UILabel>();
+		   UILabel label =   comp.transform.FindChild("Label").GetComponent<UILabel>();
 			NetworkLobby lobby = FindObjectOfType(typeof(NetworkLobby)) as NetworkLobby; 
 			
 			if(lobby)
@@ -167,7 +167,7 @@ public class ButtonMultiplayerInit : MonoBehaviour
 		
 		if(comp)
 		{
-		   UILabel modeLabel =   comp.transform.FindChild("Label").GetComponent<UILabel>();
+		   UILabel label =   comp.transform.FindChild("Label").GetComponent<UILabel>();
 			NetworkLobby lobby = FindObjectOfType(typeof(NetworkLobby)) as NetworkLobby; 
 			
 			if(lobby)

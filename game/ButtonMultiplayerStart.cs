@@ -106,10 +106,10 @@ public class ButtonMultiplayerStart : MonoBehaviour
             
             LoadMultiplayerLevelCommand.Load(name);
 
-            GameObject obj = GameObject.Find("garageButton");
+            GameObject garageButton = GameObject.Find("garageButton");
 
-            if (obj)
-                obj.SetActiveRecursively(false);
+            if (garageButton)
+                garageButton.SetActiveRecursively(false);
 
             // Hides the garage button and this button so the start cannot be pressed twice.
             gameObject.SetActiveRecursively(false);

@@ -31,9 +31,9 @@ public class BuyEffect : MonoBehaviour
         int used = PlayerPrefsWrapper.GetInt("ConsumedEffect");
         int remaining = count - used;
         if (remaining < 0) remaining = 0;
-        GameObject obj = GameObject.Find("EffectCount");
-        if (obj != null)
-            obj.GetComponent<UILabel>().text = remaining.ToString();
+        GameObject effectCount = GameObject.Find("EffectCount");
+        if (effectCount != null)
+            effectCount.GetComponent<UILabel>().text = remaining.ToString();
     }
 	
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraFlashRandom : MonoBehaviour {
 
-	private float nextSoundChange;
+	private float nextToggleTime;
 	
 	public float OffStart = 10.0f;
 	public float OffLength = 10.0f;
@@ -17,7 +17,7 @@ public class CameraFlashRandom : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Toggles the lens flare if present, otherwise the light, on random intervals.
-		if (Time.time > nextSoundChange)
+		if (Time.time > nextToggleTime)
 		{
 			LensFlare flare = GetComponent<LensFlare>();
 			
@@ -27,18 +27,18 @@ public class CameraFlashRandom : MonoBehaviour {
 				// On lasts OnStart to OnStart+OnLength seconds, off lasts OffStart to
 				// OffStart+OffLength.
 				if (flare.enabled)
-					nextSoundChange = Time.time + Random.Range(OnStart,OnStart+OnLength);
+					nextToggleTime = Time.time + Random.Range(OnStart,OnStart+OnLength);
 				else
-					nextSoundChange = Time.time + Random.Range(OffStart, OffStart + OffLength);
+					nextToggleTime = Time.time + Random.Range(OffStart, OffStart + OffLength);
 
 				return;
 			}
 
 			gameObject.light.enabled = !gameObject.light.enabled;
 			if (gameObject.light.enabled)
-				nextSoundChange = Time.time + Random.Range(OnStart,OnStart+OnLength);
+				nextToggleTime = Time.time + Random.Range(OnStart,OnStart+OnLength);
 			else
-				nextSoundChange = Time.time + Random.Range(OffStart, OffStart + OffLength);
+				nextToggleTime = Time.time + Random.Range(OffStart, OffStart + OffLength);
 		}
 	}
 }

@@ -23,10 +23,10 @@ public class ChatMessageV2 : ChatMessage
 		{
 			return;
 		}
-		string @string = System.Text.Encoding.UTF8.GetString(GetData());
+		string json = System.Text.Encoding.UTF8.GetString(GetData());
 		// The deserialized object is a temporary; each field is copied onto this instance so
 		// existing references see the loaded values.
-		ChatMessageV2 chatMessageV2 = LitJson.JsonMapper.ToObject<ChatMessageV2>(@string);
+		ChatMessageV2 chatMessageV2 = LitJson.JsonMapper.ToObject<ChatMessageV2>(json);
 		this.Type = chatMessageV2.Type;
 		this.SenderId = chatMessageV2.SenderId;
 		this.SenderName = chatMessageV2.SenderName;

@@ -29,11 +29,11 @@ public class FadeInOutWidgets : MonoBehaviour
 				srcObject.hideFlags = HideFlags.HideAndDontSave;
 			}
 		}
-		FadeInOutWidgets[] guiFader = srcObject.GetComponents<FadeInOutWidgets>();
-		foreach (FadeInOutWidgets isFadeComponent in guiFader) {
-			if (isFadeComponent.guiObject == guiObject) 
+		FadeInOutWidgets[] faders = srcObject.GetComponents<FadeInOutWidgets>();
+		foreach (FadeInOutWidgets existing in faders) {
+			if (existing.guiObject == guiObject) 
 			{
-				isFadeComponent.inOutAlpha = val;		
+				existing.inOutAlpha = val;		
 				return;
 			}
 		}

@@ -32,16 +32,14 @@ public class GameLogicTypeListData : ScriptableObject
 	
 	
     /// <summary>
-    /// Despite the parameter name, this matches logic names ignoring case; the first match is
-    /// returned, or null.
+    /// Matches logic names ignoring case; the first match is returned, or null.
     /// </summary>
-    public static GameLogicTypeData GetDataOf(string difficulty)
+    public static GameLogicTypeData GetDataOf(string logic)
     {
         GameLogicTypeListData asset = (GameLogicTypeListData)Resources.Load("gameLogicTypeList", typeof(GameLogicTypeListData));
-        GameLogicTypeData d = null;
         foreach (GameLogicTypeData i in asset.logics)
         {
-            if (i.name.ToLower() == difficulty.ToLower())
+            if (i.name.ToLower() == logic.ToLower())
             {
                 return i;
             }
@@ -52,7 +50,7 @@ public class GameLogicTypeListData : ScriptableObject
        
        
        
-        return d;
+        return null;
     }
 
     /// <summary>

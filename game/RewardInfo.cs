@@ -51,15 +51,15 @@ public class RewardInfo : MonoBehaviour {
 		if(ownerReward != null) ownerReward.SetActive(true);
 
 		// Percent of a 25000-point goal, e.g. 12500 points gives 50, clamped to 0..100 below.
-		float aa = (DriftClubManager.instance.joinedClub.club_info.point) / (25000f);
-		aa *= 100;
+		float percent = (DriftClubManager.instance.joinedClub.club_info.point) / (25000f);
+		percent *= 100;
 
 
 		if(progress != null)
 		{
 			progress.gameObject.SetActive(true);
 			 progress.progress = 0;
-			 progressToReach = (int) Mathf.Clamp(aa,0.0f,100.0f);
+			 progressToReach = (int) Mathf.Clamp(percent,0.0f,100.0f);
 			 // StopCoroutine with a fresh enumerator does not stop a fill already running.
 			 StopCoroutine(startFilling());
 			 StartCoroutine(startFilling());

@@ -29,9 +29,9 @@ public class telvabex_selectFromList : MonoBehaviour {
 		{
 			bool exists = false;
 			string lookUp = PlayerPrefsWrapper.GetString(prefKey, string.Empty);
-			foreach (string pa in list)
+			foreach (string entry in list)
 			{
-				if (pa == lookUp)
+				if (entry == lookUp)
 				{
 					exists = true;
 					break;
@@ -58,9 +58,7 @@ public class telvabex_selectFromList : MonoBehaviour {
 					else
 					{
 						string[] ls = new string[]{label.text};
-						// The cast to object makes the array arrive as one argument instead of
-						// being spread into parameters.
-						forwardTo.SendMessage(function, (object)ls);
+						forwardTo.SendMessage(function, ls);
 					}
 				}
 			}
@@ -85,7 +83,7 @@ public class telvabex_selectFromList : MonoBehaviour {
 					else
 					{
 						string[] ls = new string[]{label.text};
-						forwardTo.SendMessage(function, (object)ls);
+						forwardTo.SendMessage(function, ls);
 					}
 				}
 			}
@@ -122,7 +120,7 @@ public class telvabex_selectFromList : MonoBehaviour {
 					else
 					{
 						string[] ls = new string[]{label.text};
-						forwardTo.SendMessage(function, (object)ls);
+						forwardTo.SendMessage(function, ls);
 					}
 				}
 				break;
