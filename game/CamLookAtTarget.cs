@@ -12,7 +12,7 @@ public class CamLookAtTarget : MonoBehaviour
 
     private void LateUpdate()
     {
-        if (!(bool)(target)) return;
+        if (!target) return;
 
         // The camera copies the target's facing rather than turning to look at it.
         transform.rotation = target.rotation;

@@ -27,7 +27,6 @@ public  class CarListData : ScriptableObject
     public static CarData GetDataOf(string car)
     {
         CarListData asset = (CarListData)Resources.Load("carsList", typeof(CarListData));
-        CarData d = null;
         foreach (CarData i in asset.cars)
         {
             if (i.ID.ToLower() == car.ToLower())
@@ -41,7 +40,7 @@ public  class CarListData : ScriptableObject
        
        
        
-        return d;
+        return null;
     }
 
     /// <summary>

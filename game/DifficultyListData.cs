@@ -39,7 +39,6 @@ public class DifficultyListData : ScriptableObject
     public static DifficultyData GetDataOf(string difficulty)
     {
         DifficultyListData asset = (DifficultyListData)Resources.Load("difficultiesList", typeof(DifficultyListData));
-        DifficultyData d = null;
         foreach (DifficultyData i in asset.difficulties)
         {
             if (i.name.ToLower() == difficulty.ToLower())
@@ -53,7 +52,7 @@ public class DifficultyListData : ScriptableObject
        
        
        
-        return d;
+        return null;
     }
 
     /// <summary>

@@ -55,14 +55,14 @@ public class HoverCem : MonoBehaviour
 
         if (rotateControlLookup)
         {
-            rotateJoystick = (UIJoystick)rotateControlLookup.GetComponent<UIJoystick>();
+            rotateJoystick = rotateControlLookup.GetComponent<UIJoystick>();
         }
 
         GameObject moveControlLookup = GameObject.Find("/" + hoverControls.name + _leftJoystick);
 
         if (moveControlLookup)
         {
-            moveJoystick = (UIJoystick)moveControlLookup.GetComponent<UIJoystick>();
+            moveJoystick = moveControlLookup.GetComponent<UIJoystick>();
         }
 
         if (hoverControls)
@@ -239,7 +239,6 @@ public class HoverCem : MonoBehaviour
         if (doMovement)
         {
             Vector2 moveForce = moveJoystick.position;
-            Vector2 temp = rotateJoystick.position;
   
             moveForce.x *= movementSpeed.x;
             moveForce.y *= movementSpeed.y;

@@ -35,9 +35,7 @@ public class LogInButton : MonoBehaviour
 			// Result messages such as OnError are sent back to this button.
 			profileManager.forwardTo = base.gameObject;
 			// The name and password are read from the labels' TextKey values.
-			string textKey = this.name.TextKey;
-			string textKey2 = this.password.TextKey;
-			profileManager.DoLogIn(textKey, textKey2);
+			profileManager.DoLogIn(this.name.TextKey, this.password.TextKey);
 		}
 	
 }

@@ -28,7 +28,7 @@ public class LookAtRealTarget : MonoBehaviour
 
     private void LateUpdate()
     {
-        if (!(bool)(target)) return;
+        if (!target) return;
 		
 		Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
 		// Slerp clamps its blend factor to 1, so a long real gap or a large damping snaps straight

@@ -21,7 +21,6 @@ public class ModeListData : ScriptableObject {
 		string path = "modesList";		
 		ModeListData data=(ModeListData)Resources.Load(path, typeof(ModeListData));
 		
-		ModeData md= null;
 		// Names are compared without regard to case, unlike getModeReadableName, which needs an
 		// exact match; null is returned when nothing matches.
 		foreach (ModeData m in data.modes) {
@@ -30,7 +29,7 @@ public class ModeListData : ScriptableObject {
 			} 
 		}
 		
-		return md;
+		return null;
 	}
 	
 	public static ModeData GetDataAt(int index){

@@ -61,11 +61,9 @@ public static class Translations
         }
         set
         {
-            bool changed = currentLanguage != value;
             // Every set writes and saves PlayerPrefs, even when the value is unchanged.
             currentLanguage = value;
-            int l = (int)currentLanguage;
-            PlayerPrefs.SetInt("Language", l);
+            PlayerPrefs.SetInt("Language", (int)currentLanguage);
             PlayerPrefs.Save();
         }
     }

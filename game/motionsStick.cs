@@ -214,7 +214,7 @@ public class motionsStick : MonoBehaviour
 			{
 				if (fingers[touch.fingerId] == null)
 				{
-					if (obj.mouseInEffectiveArea((Vector3)touch.position))
+					if (obj.mouseInEffectiveArea(touch.position))
 					{
 						fingers[touch.fingerId] = obj;
 						obj.myFingerId = touch.fingerId;
