@@ -42,13 +42,12 @@ public class RewardMeter : MonoBehaviour {
 				
 				IEnumerator GetRewardReturn() {
 								int rewardDays=PlayerPrefsWrapper.GetInt(rewardKey);
-								int _current=rewardDays;
 
 								// Float division, for example 12 of 30 days gives 0.4 and progress
 								// 40.
-								float percentage=((float)_current)/((float)_max);
+								float percentage=((float)rewardDays)/((float)_max);
 				
-								pbLabel_MonthlyReturn.TextKey=_current+"/"+_max;
+								pbLabel_MonthlyReturn.TextKey=rewardDays+"/"+_max;
 								pbGui_MonthlyReturn.progress= Mathf.RoundToInt(percentage*100);
 								
 								yield break;
